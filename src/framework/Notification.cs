@@ -1,0 +1,22 @@
+using System;
+
+namespace calnoria.framework
+{
+
+	/// <summary>
+	/// Notifications travel upward from a brick or bus to its top links.
+	/// </summary>
+	[Serializable]
+	public sealed class Notification : Signal
+	{
+		public Notification() : base("Notification")
+		{
+		}
+
+		public Notification(string _name) : base("Notification", _name)
+		{
+		}
+
+	}
+
+}
