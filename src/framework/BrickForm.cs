@@ -24,6 +24,7 @@ namespace calnoria.framework
 		{
 	        bottomBusList = new List<Bus>();
             topBusList = new List<Bus>();
+            InitializeComponent();
         }
 
         public BrickForm(string name)

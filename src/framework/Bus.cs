@@ -46,6 +46,12 @@ namespace calnoria.framework
             topLinks.Add(component);
 		}
 
+        public void weld(Brick component)
+        {
+            bottomLinks.Add(component);
+            component.addTop(this);
+        }
+
         public void addTop(Brick component)
         {
             topLinks.Add(component);
