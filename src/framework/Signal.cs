@@ -40,8 +40,7 @@ namespace calnoria.framework
 		/// </summary>
 		public virtual object clone()
 		{
-			Signal s = new Signal(type_Renamed, name_Renamed);
-			return s;
+			return new Signal(type_Renamed, name_Renamed);
 		}
 
 		public virtual string name()
