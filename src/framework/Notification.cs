@@ -9,11 +9,11 @@ namespace calnoria.framework
 	[Serializable]
 	public sealed class Notification : Signal
 	{
-		public Notification() : base("Notification")
+		public Notification() : base(typeNotification)
 		{
 		}
 
-		public Notification(string _name) : base("Notification", _name)
+		public Notification(string _name) : base(typeNotification, _name)
 		{
 		}
 

@@ -7,11 +7,11 @@ namespace calnoria.framework
 	public sealed class Request : Signal
 	{
 
-		public Request() : base("Request")
+		public Request() : base(typeRequest)
 		{
 		}
 
-		public Request(string _name) : base("Request", _name)
+		public Request(string _name) : base(typeRequest, _name)
 		{
 		}
 
